@@ -1024,6 +1024,7 @@ namespace KC804Calibrate
                     m_Channel.Clear();
                 m_Route.Clear();
                 m_Memo.Clear();
+                RoutingNo = 0;
                 for (int i = 0; i < X_Count; i++)
                 {
                     string str = "X_i".Replace("i", i.ToString());
@@ -1035,8 +1036,7 @@ namespace KC804Calibrate
                     UsedChannel[i] = (short)m_Channel[str];
                     m_Route[str] = MyInifiles.ReadValue("Routing", str);
                     m_Memo[str] = MyInifiles.ReadValue("Info", str);
-                    // RoutingNo is only incremented here, so it counts the pins with a non-empty
-                    // Routing entry.
+                    // RoutingNo counts the pins with a non-empty Routing entry.
                     if (m_Route[str] != "")
                         RoutingNo++;
                 }
@@ -1059,15 +1059,15 @@ namespace KC804Calibrate
                 for (int i = X_Count + Y_Count; i < 512; i++)
                     UsedChannel[i] = -1;
                 // Every used channel in the range 0 to 511 is set to -1 in the free table. Used
-                // values outside that range change nothing.
-                foreach (short used in UsedChannel)
+                // values outside that range change nothing. Both tables hold 512 channels.
+                foreach (short used in UsedChannel.Take(512))
                     for (short i = 0; i < 512; i++)
                         if (i == used)
                             UnUsedChannel[i] = -1;
 
                 UnUsedChannelNumber = 0;
                 // Counts every free-table entry that is not -1.
-                foreach (short unused in UnUsedChannel) //跳过-1
+                foreach (short unused in UnUsedChannel.Take(512)) //跳过-1
                     if (unused != -1)
                         UnUsedChannelNumber++;
 
