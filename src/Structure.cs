@@ -50,5 +50,27 @@ namespace KC804Calibrate
         public double config_str;
         public double toler_high;
         public double toler_low;
+        public string item;
+        public int standard;
+        public int Pin1;
+        public int Pin2;
+        public float Low;
+        public float High;
+        public float offset;
+        public string Range;
+        public float hwBin;
+        public string Memo;
+    }
+
+    /// <summary>
+    /// 仪器网络参数，打包为19字节：DHCP, IP[4], MASK[4], GATE[4], MAC[6]
+    /// </summary>
+    public struct struct_NetConfig
+    {
+        public byte DHCP;
+        public byte[] IP;
+        public byte[] MASK;
+        public byte[] GATE;
+        public byte[] MAC;
     }
 }
