@@ -284,8 +284,9 @@ namespace KC804Calibrate
         public static int KC_CheckDevice(ref String[] List)
         {
             // Setting Length fills the builder with 10000 '\0' characters, giving the DLL that
-            // much room to write into.
-            StringBuilder Cards = new StringBuilder();
+            // much room to write into. The capacity is reserved first so the builder stays one
+            // buffer, which Mono's marshaller needs to copy the reply back.
+            StringBuilder Cards = new StringBuilder(10000);
             Cards.Length = 10000;
             //得到指定端口下设备的个数
             KC_CheckDevice(Cards);
