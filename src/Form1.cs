@@ -96,13 +96,18 @@ namespace KC804Calibrate
             statusLabel.Text = string.Format("已连接 {0}，仪器 {1} 台，编译时间 {2}", KCRC.IP, count, Marshal.PtrToStringAnsi(compTime));
         }
 
-        private void btnTest_Click(object sender, EventArgs e)
+        //未连接仪器时在状态栏提示
+        bool Connected()
         {
             if (!m_Connected)
-            {
                 statusLabel.Text = "未连接仪器";
+            return m_Connected;
+        }
+
+        private void btnTest_Click(object sender, EventArgs e)
+        {
+            if (!Connected())
                 return;
-            }
             if (listView1.Items.Count == 0)
             {
                 statusLabel.Text = "未加载配置";
@@ -179,11 +184,8 @@ namespace KC804Calibrate
         {
             int n = sender == btnSample1 ? 0 : 1;
             m_AD[n] = double.NaN;
-            if (!m_Connected)
-            {
-                statusLabel.Text = "未连接仪器";
+            if (!Connected())
                 return;
-            }
             int range = cboRange.SelectedIndex;
             double sum = 0;
             for (int i = 0; i < KCRC.m_cycle; i++)
@@ -206,11 +208,8 @@ namespace KC804Calibrate
 
         private void btnWrite_Click(object sender, EventArgs e)
         {
-            if (!m_Connected)
-            {
-                statusLabel.Text = "未连接仪器";
+            if (!Connected())
                 return;
-            }
             int range = cboRange.SelectedIndex;
             double max = 0, min = 0;
             KCRC.GetMaxMinValue(range, ref max, ref min);
@@ -251,11 +250,8 @@ namespace KC804Calibrate
 
         private void btnChangeNet_Click(object sender, EventArgs e)
         {
-            if (!m_Connected)
-            {
-                statusLabel.Text = "未连接仪器";
+            if (!Connected())
                 return;
-            }
             if (!ParseAddress(txtIP.Text, KCRC.newIP.IP) || !ParseAddress(txtMask.Text, KCRC.newIP.MASK) || !ParseAddress(txtGate.Text, KCRC.newIP.GATE))
             {
                 statusLabel.Text = "网络地址格式错误";

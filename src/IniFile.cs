@@ -53,6 +53,7 @@ namespace INI_Files
             foreach (string raw in File.ReadAllLines(FileName, Encoding.UTF8))
             {
                 string line = raw.Trim();
+                int eq = line.IndexOf('=');
                 if (line.StartsWith(";")) continue;
                 if (line.StartsWith("[") && line.EndsWith("]"))
                 {
@@ -63,9 +64,8 @@ namespace INI_Files
                         m_Keys[name] = keys = new List<KeyValuePair<string, string>>();
                     }
                 }
-                else if (keys != null && line.IndexOf('=') > 0)
+                else if (keys != null && eq > 0)
                 {
-                    int eq = line.IndexOf('=');
                     keys.Add(new KeyValuePair<string, string>(line.Substring(0, eq).Trim(), line.Substring(eq + 1).Trim()));
                 }
             }

@@ -34,6 +34,8 @@ namespace KC804Calibrate.Tests
             Environment.SetEnvironmentVariable("KC804_DEVICES", null);
             form.btnConnect.PerformClick();
             Assert.Equal("未找到仪器", form.statusLabel.Text);
+            form.btnTest.PerformClick();
+            Assert.Equal("未连接仪器", form.statusLabel.Text);
             form.Close();
         }
 
@@ -41,6 +43,8 @@ namespace KC804Calibrate.Tests
         public void TestMeasuresEveryListedItem()
         {
             Form1 form = Connected();
+            form.btnTest.PerformClick();
+            Assert.Equal("未加载配置", form.statusLabel.Text);
             form.LoadConfig(Files.Write(Files.Example));
             form.btnTest.PerformClick();
             //未设档位时仪器返回原始AD = 0.98*值 + 3
