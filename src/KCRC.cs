@@ -335,7 +335,7 @@ namespace KC804Calibrate
                     MinValue = 0;
                     break;
                 case 4://V31-4
-                    MaxValue = 25000000;
+                    MaxValue = 5000000;
                     MinValue = 0;
                     break;
                 case 5://OS61

@@ -100,6 +100,10 @@ namespace KC804Calibrate.Tests
         public void CalibrationRefusesBadStandards()
         {
             Form1 form = Connected();
+            form.cboRange.SelectedIndex = KCRC.RANGE_LINE2LINE_0_5M;
+            form.txtStd1.Text = "1e7";
+            form.btnWrite.PerformClick();
+            Assert.Equal("标准值1无效，档位4范围 0~5000000", form.statusLabel.Text);
             form.cboRange.SelectedIndex = KCRC.RANGE_CAPACITY_0_5PF;
             byte[] before = new byte[104], after = new byte[104];
             KCRC.KC_Get_CalibrateParameters(KCRC.IP, before);
