@@ -44,7 +44,10 @@ namespace KC804Calibrate.Tests
         public void RIAndRouteItemsComeOnlyFromItemsSection()
         {
             Configer c = new Configer();
-            c.LoadConfiger(Files.Write(Files.Example));
+            string path = Files.Write(Files.Example + "[Routing]\nX_0=5\n");
+            c.LoadConfiger(path);
+            c.LoadConfiger(path);
+            Assert.Equal(1, c.RoutingNo);
             //RI_X1_Y1有节但未列在[Items]中
             Assert.Equal("RI_A0_B0", Assert.Single(c.m_RI_X_Y.Cast<Unit>()).item);
             Unit route = Assert.Single(c.m_R_Route.Cast<Unit>());
