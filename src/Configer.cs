@@ -783,10 +783,7 @@ namespace KC804Calibrate
                             catch(Exception)
                             { }
 
-                            // The memo placeholders are swapped by letter. The b replacement runs
-                            // on the text after the a replacement, so a first Info label
-                            // containing the letter b is also changed.
-                            a.Memo = "(a,b)".Replace("a", MyInifiles.ReadValue("Info", "X_i".Replace("i", i.ToString()))).Replace("b", MyInifiles.ReadValue("Info", "Y_j".Replace("j", j.ToString())));
+                            a.Memo = "(" + MyInifiles.ReadValue("Info", "X_i".Replace("i", i.ToString())) + "," + MyInifiles.ReadValue("Info", "Y_j".Replace("j", j.ToString())) + ")";
                             m_RX_X_Y.Add(a);
                         }
                     }
@@ -839,8 +836,8 @@ namespace KC804Calibrate
                             str = MyInifiles.ReadValue(str_item, "HWBin");
                             Int32.TryParse(str, out k);
                             a.hwBin = k;
-                            a.Memo = "(a,b)".Replace("a", MyInifiles.ReadValue("Info", "Y_i".Replace("i", i.ToString()))).Replace("b", MyInifiles.ReadValue("Info", "X_j".Replace("j", j.ToString())));
-                            m_RX_X_Y.Add(a);
+                            a.Memo = "(" + MyInifiles.ReadValue("Info", "Y_i".Replace("i", i.ToString())) + "," + MyInifiles.ReadValue("Info", "X_j".Replace("j", j.ToString())) + ")";
+                            m_RX_Y_X.Add(a);
                         }
                     }
 

@@ -49,7 +49,7 @@ namespace KC804Calibrate
             }
             Configer c = m_Configer;
             ArrayList[] lists = { c.m_C_X_Y, c.m_C_Y_X, c.m_C_X_X, c.m_C_Y_Y, c.m_CGnd_X_Y, c.m_CGnd_Y_X, c.m_CGnd_X_X,
-                                  c.m_CGnd_Y_Y, c.m_RI_X_Y, c.m_RS_X_Y, c.m_RX_X_Y, c.m_CS_X_Y, c.m_R_Route };
+                                  c.m_CGnd_Y_Y, c.m_RI_X_Y, c.m_RS_X_Y, c.m_RX_X_Y, c.m_RX_Y_X, c.m_CS_X_Y, c.m_R_Route };
             listView1.Items.Clear();
             foreach (ArrayList list in lists)
                 foreach (Unit u in list)
