@@ -45,6 +45,7 @@ namespace KC804Calibrate
                     string str = string.Empty;
                     for (int j = 0; j < Order + 1; j++)
                         str += gmat[i][j].ToString("F4") + " ";
+                    Trace.WriteLine(str);
                 }
             }
         }
