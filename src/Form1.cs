@@ -228,6 +228,12 @@ namespace KC804Calibrate
                     return;
                 }
             }
+            //两个AD相同时无法求解K、B
+            if (m_AD[0] == m_AD[1])
+            {
+                statusLabel.Text = "两个标准值的AD相同，无法求解";
+                return;
+            }
             //标准值 = K*AD + B
             Gauss gauss = new Gauss(2);
             for (int n = 0; n < 2; n++)

@@ -115,6 +115,9 @@ namespace KC804Calibrate.Tests
             Sample(form, 12, 13, "8", form.txtStd2, form.btnSample2);
             form.btnWrite.PerformClick();
             Assert.Equal("标准值2无效，档位8范围 0~5", form.statusLabel.Text);
+            Sample(form, 10, 11, "4", form.txtStd2, form.btnSample2);
+            form.btnWrite.PerformClick();
+            Assert.Equal("两个标准值的AD相同，无法求解", form.statusLabel.Text);
             KCRC.KC_Get_CalibrateParameters(KCRC.IP, after);
             Assert.Equal(before, after);
             form.Close();
