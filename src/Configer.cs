@@ -143,7 +143,7 @@ namespace KC804Calibrate
                                 else
                                     a.offset = 0;
 
-                                a.Range = Convert.ToString(MyInifiles.ReadValue(str_item, "Range"));
+                                a.Range = MyInifiles.ReadValue(str_item, "Range");
                                 str = MyInifiles.ReadValue(str_item, "HWBin");
                                 Int32.TryParse(str,out k);
                                 a.hwBin = k;
@@ -208,7 +208,7 @@ namespace KC804Calibrate
                                 else
                                     a.offset = 0;
 
-                                a.Range = Convert.ToString(MyInifiles.ReadValue(str_item, "Range"));
+                                a.Range = MyInifiles.ReadValue(str_item, "Range");
                                 str = MyInifiles.ReadValue(str_item, "HWBin");
                                 Int32.TryParse(str, out k);
                                 a.hwBin = k;
@@ -264,7 +264,7 @@ namespace KC804Calibrate
                                 else
                                     a.offset = 0;
 
-                                a.Range = Convert.ToString(MyInifiles.ReadValue(str_item, "Range"));
+                                a.Range = MyInifiles.ReadValue(str_item, "Range");
                                 str = MyInifiles.ReadValue(str_item, "HWBin");
                                 Int32.TryParse(str, out k);
                                 a.hwBin = k;
@@ -319,7 +319,7 @@ namespace KC804Calibrate
                                 else
                                     a.offset = 0;
 
-                                a.Range = Convert.ToString(MyInifiles.ReadValue(str_item, "Range"));
+                                a.Range = MyInifiles.ReadValue(str_item, "Range");
                                 str = MyInifiles.ReadValue(str_item, "HWBin");
                                 Int32.TryParse(str, out k);
                                 a.hwBin = k;
@@ -367,7 +367,7 @@ namespace KC804Calibrate
                             // unparsable Max leaves High at whatever the new object already holds.
                             if (d1 > 0.0f)
                                 a.High = (Single)d1;
-                            a.Range = Convert.ToString(MyInifiles.ReadValue(str_item, "Range"));
+                            a.Range = MyInifiles.ReadValue(str_item, "Range");
                             str = MyInifiles.ReadValue(str_item, "HWBin");
                             Int32.TryParse(str, out k);
                             a.hwBin = k;
@@ -418,7 +418,7 @@ namespace KC804Calibrate
                             Single.TryParse(str, out f);
                             a.offset = f;
 
-                            a.Range = Convert.ToString(MyInifiles.ReadValue(str_item, "Range"));
+                            a.Range = MyInifiles.ReadValue(str_item, "Range");
                             str = MyInifiles.ReadValue(str_item, "HWBin");
                             Int32.TryParse(str, out k);
                             a.hwBin = k;
@@ -464,7 +464,7 @@ namespace KC804Calibrate
                                 Single.TryParse(str, out f);
                                 a.offset = f;
 
-                                a.Range = Convert.ToString(MyInifiles.ReadValue(str_item, "Range"));
+                                a.Range = MyInifiles.ReadValue(str_item, "Range");
                                 str = MyInifiles.ReadValue(str_item, "HWBin");
                                 Int32.TryParse(str, out k);
                                 a.hwBin = k;
@@ -512,7 +512,7 @@ namespace KC804Calibrate
                                 Single.TryParse(str, out f);
                                 a.offset = f;
 
-                                a.Range = Convert.ToString(MyInifiles.ReadValue(str_item, "Range"));
+                                a.Range = MyInifiles.ReadValue(str_item, "Range");
                                 str = MyInifiles.ReadValue(str_item, "HWBin");
                                 Int32.TryParse(str, out k);
                                 a.hwBin = k;
@@ -590,7 +590,7 @@ namespace KC804Calibrate
                         }
                         else
                             a.offset = 0;
-                        a.Range = Convert.ToString(MyInifiles.ReadValue(MySections[i], "Range"));
+                        a.Range = MyInifiles.ReadValue(MySections[i], "Range");
                         // hwBin is parsed straight into the field as a float here, while the other
                         // blocks go through an Int32.
                         Single.TryParse(MyInifiles.ReadValue(MySections[i], "HWBin"), out a.hwBin);
@@ -648,7 +648,7 @@ namespace KC804Calibrate
                         else
                             a.offset = 0;
 
-                        a.Range = Convert.ToString(MyInifiles.ReadValue(str_item, "Range"));
+                        a.Range = MyInifiles.ReadValue(str_item, "Range");
 
                         //字符转换
                         Int32.TryParse(MyInifiles.ReadValue(str_item, "HWBin"), out k);
@@ -699,7 +699,7 @@ namespace KC804Calibrate
                         else
                             a.offset = 0;
 
-                        a.Range = Convert.ToString(MyInifiles.ReadValue(str_item, "Range"));
+                        a.Range = MyInifiles.ReadValue(str_item, "Range");
 
                         str = MyInifiles.ReadValue(str_item, "HWBin");
                         Int32.TryParse(str, out k);
@@ -754,7 +754,7 @@ namespace KC804Calibrate
                             else
                                 a.offset = 0;
 
-                            a.Range = Convert.ToString(MyInifiles.ReadValue(str_item, "Range"));
+                            a.Range = MyInifiles.ReadValue(str_item, "Range");
                             // HWBin for RX holds six fields separated by '#'. All six are parsed
                             // before any field is assigned, so with fewer than six parts the index
                             // error is swallowed and none of CR to RI is set.
@@ -832,7 +832,7 @@ namespace KC804Calibrate
                             else
                                 a.offset = 0;
 
-                            a.Range = Convert.ToString(MyInifiles.ReadValue(str_item, "Range"));
+                            a.Range = MyInifiles.ReadValue(str_item, "Range");
                             str = MyInifiles.ReadValue(str_item, "HWBin");
                             Int32.TryParse(str, out k);
                             a.hwBin = k;
@@ -888,7 +888,7 @@ namespace KC804Calibrate
                                 else
                                     a.offset = 0;
 
-                                a.Range = Convert.ToString(MyInifiles.ReadValue(str_item, "Range"));
+                                a.Range = MyInifiles.ReadValue(str_item, "Range");
                                 //字符转换
                                 Int32.TryParse(MyInifiles.ReadValue(str_item, "HWBin"), out k);
                                 a.hwBin = k;
@@ -944,7 +944,7 @@ namespace KC804Calibrate
                         else
                             a.offset = 0;
 
-                        a.Range = Convert.ToString(MyInifiles.ReadValue(str_item, "Range"));
+                        a.Range = MyInifiles.ReadValue(str_item, "Range");
                         //字符转换
                         Int32.TryParse(MyInifiles.ReadValue(str_item, "HWBin"), out k);
                         a.hwBin = k;
@@ -1005,7 +1005,7 @@ namespace KC804Calibrate
                             else
                                 a.offset = 0;
 
-                            a.Range = Convert.ToString(MyInifiles.ReadValue(str_item, "Range"));
+                            a.Range = MyInifiles.ReadValue(str_item, "Range");
                             str = MyInifiles.ReadValue(str_item, "HWBin");
                             Int32.TryParse(str, out k);
                             a.hwBin = k;
