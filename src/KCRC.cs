@@ -205,9 +205,9 @@ namespace KC804Calibrate
             // ref float arguments bind to the extern, so this call does not recurse into this
             // overload.
             int ret = KC_GetCGnd_Route(IP, Range, X, X_Route, Y, Y_Route, ref C_float, ref R_float, ref T_float);
-            C = Convert.ToDouble(C_float);
-            R = Convert.ToDouble(R_float);
-            T = Convert.ToDouble(T_float);
+            C = C_float;
+            R = R_float;
+            T = T_float;
             return ret;
         }
 
@@ -229,9 +229,9 @@ namespace KC804Calibrate
             // Same conversion as KC_GetCGnd_Route: zero start, widened even on failure.
             float C_float = 0, R_float = 0, T_float = 0;
             int ret = KC_GetCGnd_ADC_Route(IP, Range, X, X_Route, Y, Y_Route, ref C_float, ref R_float, ref T_float);
-            C = Convert.ToDouble(C_float);
-            R = Convert.ToDouble(R_float);
-            T = Convert.ToDouble(T_float);
+            C = C_float;
+            R = R_float;
+            T = T_float;
             return ret;
         }
 
@@ -251,9 +251,9 @@ namespace KC804Calibrate
             // Same float-to-double handling as the route wrappers.
             float C_float = 0, R_float = 0, T_float = 0;
             int ret = KC_GetCGnd(IP, Range, X, Y, ref C_float, ref R_float, ref T_float);
-            Cw = Convert.ToDouble(C_float);
-            Rw = Convert.ToDouble(R_float);
-            theta = Convert.ToDouble(T_float);
+            Cw = C_float;
+            Rw = R_float;
+            theta = T_float;
             return ret;
         }
 
@@ -271,7 +271,7 @@ namespace KC804Calibrate
             // Same float-to-double handling as the route wrappers.
             float C_float = 0;
             int ret = KC_GetC(IP, Range, X, Y, ref C_float);
-            C = Convert.ToDouble(C_float);
+            C = C_float;
             return ret;
         }
         #endregion
@@ -294,7 +294,7 @@ namespace KC804Calibrate
             // reply gives one empty entry and a count of 0.
             List = Cards.ToString().Split(';');
             int Count = 0;
-            for (int i = 0; i < List.Count(); i++)
+            for (int i = 0; i < List.Length; i++)
             {
                 // Pieces of 3 characters or fewer are not counted, which drops the empty piece
                 // after a trailing ';'. Example: two entries each ending in ';' split into 3
