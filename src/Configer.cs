@@ -136,9 +136,7 @@ namespace KC804Calibrate
                                 if (MyInifiles.ReadValue(str_item, "OffSet") != "")
                                 {
                                     str=MyInifiles.ReadValue(str_item, "OffSet");
-                                    Single f;
-                                    Single.TryParse(str, out  f);
-                                    a.offset = f;
+                                    Single.TryParse(str, out a.offset);
                                 }
                                 else
                                     a.offset = 0;
@@ -201,9 +199,7 @@ namespace KC804Calibrate
                                 if (MyInifiles.ReadValue(str_item, "OffSet") != "")
                                 {
                                     str = MyInifiles.ReadValue(str_item, "OffSet");
-                                    Single f;
-                                    Single.TryParse(str, out f);
-                                    a.offset = f;
+                                    Single.TryParse(str, out a.offset);
                                 }
                                 else
                                     a.offset = 0;
@@ -257,9 +253,7 @@ namespace KC804Calibrate
                                 if (MyInifiles.ReadValue(str_item, "OffSet") != "")
                                 {
                                     str = MyInifiles.ReadValue(str_item, "OffSet");
-                                    Single f;
-                                    Single.TryParse(str, out f);
-                                    a.offset = f;
+                                    Single.TryParse(str, out a.offset);
                                 }
                                 else
                                     a.offset = 0;
@@ -312,9 +306,7 @@ namespace KC804Calibrate
                                 if (MyInifiles.ReadValue(str_item, "OffSet") != "")
                                 {
                                     str = MyInifiles.ReadValue(str_item, "OffSet");
-                                    Single f;
-                                    Single.TryParse(str, out f);
-                                    a.offset = f;
+                                    Single.TryParse(str, out a.offset);
                                 }
                                 else
                                     a.offset = 0;
@@ -372,9 +364,7 @@ namespace KC804Calibrate
                             Int32.TryParse(str, out k);
                             a.hwBin = k;
                             str = MyInifiles.ReadValue(str_item, "OffSet");
-                            Single f;
-                            Single.TryParse(str, out f);
-                            a.offset = f;
+                            Single.TryParse(str, out a.offset);
                             // Unlike the guarded blocks, the rename happens before the memo is
                             // built. The order does not matter here because the memo uses only
                             // Info values.
@@ -414,9 +404,7 @@ namespace KC804Calibrate
                                 a.High=(float)d1;
 
                             str = MyInifiles.ReadValue(str_item, "OffSet");
-                            Single f;
-                            Single.TryParse(str, out f);
-                            a.offset = f;
+                            Single.TryParse(str, out a.offset);
 
                             a.Range = MyInifiles.ReadValue(str_item, "Range");
                             str = MyInifiles.ReadValue(str_item, "HWBin");
@@ -460,9 +448,7 @@ namespace KC804Calibrate
                                 Double.TryParse(str, out d1);
                                 a.High = (Single)d1;
                                 str = MyInifiles.ReadValue(str_item, "OffSet");
-                                Single f;
-                                Single.TryParse(str, out f);
-                                a.offset = f;
+                                Single.TryParse(str, out a.offset);
 
                                 a.Range = MyInifiles.ReadValue(str_item, "Range");
                                 str = MyInifiles.ReadValue(str_item, "HWBin");
@@ -508,9 +494,7 @@ namespace KC804Calibrate
                                 Double.TryParse(str, out d1);
                                 a.High = (Single)d1;
                                 str = MyInifiles.ReadValue(str_item, "OffSet");
-                                Single f;
-                                Single.TryParse(str, out f);
-                                a.offset = f;
+                                Single.TryParse(str, out a.offset);
 
                                 a.Range = MyInifiles.ReadValue(str_item, "Range");
                                 str = MyInifiles.ReadValue(str_item, "HWBin");
@@ -584,9 +568,7 @@ namespace KC804Calibrate
                         if (MyInifiles.ReadValue(MySections[i], "OffSet") != "")
                         {
                             str2 = MyInifiles.ReadValue(MySections[i], "OffSet");
-                            Single f;
-                            Single.TryParse(str2, out f);
-                            a.offset = f;
+                            Single.TryParse(str2, out a.offset);
                         }
                         else
                             a.offset = 0;
@@ -641,9 +623,7 @@ namespace KC804Calibrate
                         if (MyInifiles.ReadValue(str_item, "OffSet") != "")
                         {
                             str2 = MyInifiles.ReadValue(str_item, "OffSet");
-                            Single f;
-                            Single.TryParse(str2, out f);
-                            a.offset = f;
+                            Single.TryParse(str2, out a.offset);
                         }
                         else
                             a.offset = 0;
@@ -692,9 +672,7 @@ namespace KC804Calibrate
                         if (MyInifiles.ReadValue(str_item, "OffSet") != "")
                         {
                             str2 = MyInifiles.ReadValue(str_item, "OffSet");
-                            Single f;
-                            Single.TryParse(str2, out f);
-                            a.offset = f;
+                            Single.TryParse(str2, out a.offset);
                         }
                         else
                             a.offset = 0;
@@ -747,9 +725,7 @@ namespace KC804Calibrate
                             if (MyInifiles.ReadValue(str_item, "OffSet") != "")
                             {
                                 str2 = MyInifiles.ReadValue(str_item, "OffSet");
-                                Single f;
-                                Single.TryParse(str2, out f);
-                                a.offset = f;
+                                Single.TryParse(str2, out a.offset);
                             }
                             else
                                 a.offset = 0;
@@ -825,9 +801,7 @@ namespace KC804Calibrate
                             if (MyInifiles.ReadValue(str_item, "OffSet") != "")
                             {
                                 str2 = MyInifiles.ReadValue(str_item, "OffSet");
-                                Single f;
-                                Single.TryParse(str2, out f);
-                                a.offset = f;
+                                Single.TryParse(str2, out a.offset);
                             }
                             else
                                 a.offset = 0;
@@ -881,9 +855,7 @@ namespace KC804Calibrate
                                 if (MyInifiles.ReadValue(str_item, "OffSet") != "")
                                 {
                                     str2 = MyInifiles.ReadValue(str_item, "OffSet");
-                                    Single f;
-                                    Single.TryParse(str2, out f);
-                                    a.offset = f;
+                                    Single.TryParse(str2, out a.offset);
                                 }
                                 else
                                     a.offset = 0;
@@ -937,9 +909,7 @@ namespace KC804Calibrate
                         if (MyInifiles.ReadValue(str_item, "OffSet") != "")
                         {
                             str2 = MyInifiles.ReadValue(str_item, "OffSet");
-                            Single f;
-                            Single.TryParse(str2, out f);
-                            a.offset = f;
+                            Single.TryParse(str2, out a.offset);
                         }
                         else
                             a.offset = 0;
@@ -998,9 +968,7 @@ namespace KC804Calibrate
                             if (MyInifiles.ReadValue(str_item, "OffSet") != "")
                             {
                                 str2 = MyInifiles.ReadValue(str_item, "OffSet");
-                                Single f;
-                                Single.TryParse(str2, out f);
-                                a.offset = f;
+                                Single.TryParse(str2, out a.offset);
                             }
                             else
                                 a.offset = 0;
