@@ -940,13 +940,12 @@ namespace KC804Calibrate
                         string str_item = MySections[j];      //设定项次名称
                         if (Sections.Contains(str_item))
                         {
-                            string[] BErrmsg = new string[10];
                             // The name is split on '_', so R_X1_Y4 gives X_1 and Y_4 as channel
                             // keys. A name with fewer than three parts throws, and the exception
                             // is rethrown to the caller.
-                            BErrmsg = str_item.Split('_');
-                            string str_Pinx = BErrmsg[1].Replace("X", "X_").Replace("Y", "Y_");
-                            string str_Piny = BErrmsg[2].Replace("X", "X_").Replace("Y", "Y_");
+                            string[] str_Parts = str_item.Split('_');
+                            string str_Pinx = str_Parts[1].Replace("X", "X_").Replace("Y", "Y_");
+                            string str_Piny = str_Parts[2].Replace("X", "X_").Replace("Y", "Y_");
                             a.item = str_item;
                             String str;
                             Double d1;
