@@ -128,7 +128,7 @@ namespace KC804Calibrate
         private void row_col_check(int cnt)
         {
             // Starting at -1 makes sure a pivot is recorded even if every remaining entry is 0.
-            double xy = -1;
+            double max = -1;
             //找cnt行中最大的系数
             //优先使用最下面的行
             for (int i = Order - 1; i >= 0; i--)
@@ -144,9 +144,9 @@ namespace KC804Calibrate
                         if (col_check(j, cnt) == 0)
                         {
                             double a = Math.Abs(gmat[i][j]);
-                            if (a > xy)
+                            if (a > max)
                             {
-                                xy = a;    //绝对值
+                                max = a;    //绝对值
                                 gtable[cnt].row = i;
                                 gtable[cnt].col = j;
                             }
@@ -158,24 +158,24 @@ namespace KC804Calibrate
         //列已经使用
         private int col_check(int col, int cnt)
         {
-            int ok = 0;
+            int i = 0;
             while (cnt-- > 0)
             {
-                if (gtable[ok].col == col)
+                if (gtable[i].col == col)
                     return -1;
-                ok++;
+                i++;
             }
             return 0;
         }
 
         private int row_check(int row, int cnt)
         {
-            int ok = 0;
+            int i = 0;
             while (cnt-- > 0)
             {
-                if (gtable[ok].row == row)
+                if (gtable[i].row == row)
                     return -1;
-                ok++;
+                i++;
             }
             return 0;
         }
